@@ -34,6 +34,74 @@ namespace ZENLEREX.Tests
         }
 
         [Fact]
+        public void EnterRecomputesTheBracketsAndMovesToTheNextRow()
+        {
+            using (Window window = new Window("<ZENLEREX/>"))
+            {
+                window.Enter(1, "0");
+                Assert.Equal("1,0,过期0天以上,0,2147483647", window.Row(1));
+                Assert.Equal(2, window.Grid.Row);
+                window.Enter(2, "30");
+                window.Enter(3, "60");
+                window.Enter(4, "90");
+                Assert.Equal("1,0,0-29天,0,29", window.Row(1));
+                Assert.Equal("2,30,30-59天,30,59", window.Row(2));
+                Assert.Equal("3,60,60-89天,60,89", window.Row(3));
+                Assert.Equal("4,90,过期90天以上,90,2147483647", window.Row(4));
+                Assert.Equal(5, window.Grid.Row);
+                Assert.Empty(window.Messages);
+            }
+        }
+
+        [Fact]
+        public void DaysOutOfOrderAreRefusedAndNotSaved()
+        {
+            using (Window window = new Window(Window.Saved))
+            {
+                window.Enter(4, "20");
+                Assert.Equal(new[] { "帐龄总天数应从小到大！" }, window.Messages);
+                Assert.Equal(4, window.Grid.Row);
+                Assert.Equal(",20,,,", window.Row(4));
+                window.Click("SaveButton");
+                Assert.Equal(2, window.Messages.Count);
+                Assert.Equal(Window.Saved, File.ReadAllText(window.DataFile));
+            }
+        }
+
+        [Fact]
+        public void DeleteRemovesTheCurrentRowButNotTheHeader()
+        {
+            using (Window window = new Window(Window.Saved))
+            {
+                window.Grid.Row = 0;
+                window.Click("DelButton");
+                Assert.Equal("2,30,30-59天,30,59", window.Row(2));
+                window.Grid.Row = 2;
+                window.Click("DelButton");
+                Assert.Equal("1,0,0-59天,0,59", window.Row(1));
+                Assert.Equal("2,60,过期60天以上,60,2147483647", window.Row(2));
+                Assert.Equal(",,,,", window.Row(3));
+            }
+        }
+
+        [Fact]
+        public void SaveWithButtonOrF6KeepsTheBracketsForTheNextStart()
+        {
+            using (Window window = new Window(Window.Saved))
+            {
+                window.Enter(4, "90");
+                window.Click("SaveButton");
+                window.Grid[5, "Days"] = 120;
+                window.Key(window.Grid, Keys.F6);
+                Assert.Equal(new[] { "保存完毕！", "保存完毕！" }, window.Messages);
+                window.Form.Close();
+                window.Open();
+                Assert.Equal("4,90,90-119天,90,119", window.Row(4));
+                Assert.Equal("5,120,过期120天以上,120,2147483647", window.Row(5));
+            }
+        }
+
+        [Fact]
         public void ExitClosesTheWindow()
         {
             using (Window window = new Window(Window.Saved))
