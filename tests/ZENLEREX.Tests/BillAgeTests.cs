@@ -1,4 +1,10 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -102,6 +108,72 @@ namespace ZENLEREX.Tests
         }
 
         [Fact]
+        public void PageSetupChoiceIsUsedByThePreview()
+        {
+            using (Window window = new Window(Window.Saved))
+            {
+                window.Click("PrintSetButton", form =>
+                {
+                    ((RadioButton)All(form).First(c => c.Text == "L&andscape")).Checked = true;
+                    ((Button)All(form).First(c => c.Text == "OK")).PerformClick();
+                });
+                bool landscape = false;
+                window.Click("PrintViewButton", form => { landscape = ((PrintPreviewDialog)form).Document.DefaultPageSettings.Landscape; form.Close(); });
+                Assert.True(landscape);
+            }
+        }
+
+        [Fact]
+        public void PrintSendsTheTitleAndTheGridToThePrinter()
+        {
+            DirectoryInfo folder = new DirectoryInfo(Path.Combine(System.Environment.GetEnvironmentVariable("HOME"), "PDF"));
+            folder.Create();
+            List<string> before = folder.GetFiles("*.pdf").Select(f => f.Name).ToList();
+            using (Window window = new Window(Window.Saved))
+            {
+                window.Click("PrintButton");
+                string text = "";
+                for (int i = 0; i < 120 && !text.Contains("过期60天以上"); i++)
+                {
+                    Thread.Sleep(500);
+                    FileInfo pdf = folder.GetFiles("*.pdf").FirstOrDefault(f => !before.Contains(f.Name));
+                    if (pdf != null) text = PdfText(pdf.FullName);
+                }
+                Assert.Contains("帐龄分析", text);
+                Assert.Contains("0-29天", text);
+                Assert.Contains("30-59天", text);
+                Assert.Contains("过期60天以上", text);
+            }
+        }
+
+        [Fact]
+        public void PreviewShowsThePrintedPage()
+        {
+            using (Window window = new Window(Window.Saved))
+            {
+                PrintDocument document = null;
+                window.Click("PrintViewButton", form => { document = ((PrintPreviewDialog)form).Document; form.Close(); });
+                PreviewPrintController preview = new PreviewPrintController();
+                document.PrintController = preview;
+                document.Print();
+                Assert.Equal("帐龄分析", document.DocumentName);
+                Assert.Single(preview.GetPreviewPageInfo());
+            }
+        }
+
+        [Fact]
+        public void HelpButtonAndF1ShowTheHelpText()
+        {
+            using (Window window = new Window(Window.Saved))
+            {
+                window.Click("SysHelpButton");
+                window.Key(window.Grid, Keys.F1);
+                Assert.Equal(2, window.Messages.Count(m => m.StartsWith("帐龄分析设置")));
+                Assert.Equal("1,0,0-29天,0,29", window.Row(1));
+            }
+        }
+
+        [Fact]
         public void ExitClosesTheWindow()
         {
             using (Window window = new Window(Window.Saved))
@@ -109,6 +181,18 @@ namespace ZENLEREX.Tests
                 window.Click("ExitButton");
                 Assert.True(window.Form.IsDisposed);
             }
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        private static string PdfText(string file)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("pdftotext", "\"" + file + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 };
+            using (Process process = Process.Start(start))
+                return process.StandardOutput.ReadToEnd();
         }
     }
 }

@@ -219,7 +219,7 @@ namespace ZENLEREX.Client.Ar
                     SaveButtonOperation();
                     break;
                 case "SysHelpButton":
-                    SendKeys.Send("{F1}");
+                    HelpOperation();
                     break;
                 case "ExitButton":
                     gridInputAddRow.Row = 0;
@@ -244,7 +244,7 @@ namespace ZENLEREX.Client.Ar
         /// </summary>
         private void PrintViewButtonOperation()
         {
-            Control FindControlDataGrid = CommonFunction.FindControl(this, "gridInputFixedRow");
+            Control FindControlDataGrid = CommonFunction.FindControl(this, "gridInputAddRow");
             PrintViewOperation(InputControlsStylesCode, FindControlDataGrid);
         }
 
@@ -253,7 +253,7 @@ namespace ZENLEREX.Client.Ar
         /// </summary>
         private void PrintButtonOperation()
         {
-            Control FindControlDataGrid = CommonFunction.FindControl(this, "gridInputFixedRow");
+            Control FindControlDataGrid = CommonFunction.FindControl(this, "gridInputAddRow");
             PrintOperation(InputControlsStylesCode, FindControlDataGrid);
         }
 
