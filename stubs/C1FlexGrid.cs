@@ -12,7 +12,7 @@ namespace C1.Win.C1FlexGrid
 
     public enum AllowSortingEnum { None }
 
-    public enum KeyActionEnum { None, MoveDown }
+    public enum KeyActionEnum { None }
 
     public class C1FlexGrid : DataGridView
     {
@@ -119,9 +119,10 @@ namespace C1.Win.C1FlexGrid
             base.OnMouseDown(e);
         }
 
+        /// <summary>Enter ends the cell edit and stays on the cell (KeyActionEnter None, the only action ZENLEREX sets)</summary>
         protected override bool ProcessDialogKey(Keys keyData)
         {
-            if (keyData != Keys.Enter || KeyActionEnter != KeyActionEnum.None) return base.ProcessDialogKey(keyData);
+            if (keyData != Keys.Enter) return base.ProcessDialogKey(keyData);
             EndEdit();
             OnKeyDown(new KeyEventArgs(keyData));
             return true;
@@ -129,7 +130,7 @@ namespace C1.Win.C1FlexGrid
 
         protected override bool ProcessDataGridViewKey(KeyEventArgs e)
         {
-            return (e.KeyCode == Keys.Enter && KeyActionEnter == KeyActionEnum.None) || base.ProcessDataGridViewKey(e);
+            return e.KeyCode == Keys.Enter || base.ProcessDataGridViewKey(e);
         }
     }
 
