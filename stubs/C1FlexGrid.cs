@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace C1.Win.C1FlexGrid
 {
-    public enum AllowMergingEnum { None, Spill }
+    public enum AllowMergingEnum { Spill }
 
     public enum AllowSortingEnum { None }
 
