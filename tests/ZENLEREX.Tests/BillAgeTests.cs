@@ -126,7 +126,7 @@ namespace ZENLEREX.Tests
         [Fact]
         public void PrintSendsTheTitleAndTheGridToThePrinter()
         {
-            DirectoryInfo folder = new DirectoryInfo(Path.Combine(System.Environment.GetEnvironmentVariable("HOME"), "PDF"));
+            DirectoryInfo folder = new DirectoryInfo(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile), "PDF"));
             folder.Create();
             List<string> before = folder.GetFiles("*.pdf").Select(f => f.Name).ToList();
             using (Window window = new Window(Window.Saved))
