@@ -44,11 +44,12 @@ namespace C1.Win.C1FlexGrid
             {
                 _ColumnInfo = value;
                 string[] info = value.Split(',');
+                int count = int.Parse(info[0]), fixedCount = int.Parse(info[1]), width = int.Parse(info[5]);
                 Columns.Clear();
-                for (int i = 0; i < int.Parse(info[0]); i++)
+                for (int i = 0; i < count; i++)
                 {
-                    Columns.Add(new Column { Width = int.Parse(info[5]), SortMode = DataGridViewColumnSortMode.NotSortable });
-                    Columns[i].ReadOnly = Columns[i].Frozen = i < int.Parse(info[1]);
+                    Columns.Add(new Column { Width = width, SortMode = DataGridViewColumnSortMode.NotSortable });
+                    Columns[i].ReadOnly = Columns[i].Frozen = i < fixedCount;
                 }
             }
         }
