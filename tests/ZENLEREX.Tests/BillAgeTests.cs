@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
@@ -147,9 +148,19 @@ namespace ZENLEREX.Tests
         }
 
         [Fact]
-        public void PreviewShowsThePrintedPage()
+        public void PreviewShowsThePrintedPages()
         {
-            using (Window window = new Window(Window.Saved))
+            PreviewPageInfo page = Assert.Single(PreviewPages(Window.Saved));
+            Bitmap image = (Bitmap)page.Image; //100 pixels an inch: nothing above the 1-inch top margin
+            Assert.True(Enumerable.Range(0, 100).All(y => Enumerable.Range(0, image.Width).All(x => image.GetPixel(x, y).R > 128)));
+            string sixtyBrackets = "<ZENLEREX>" + string.Concat(Enumerable.Range(0, 60).Select(i => "<GridDataTable><BillAgeID>" + (i + 1)
+                + "</BillAgeID><StartDays>" + i * 10 + "</StartDays><EndDays>" + (i * 10 + 9) + "</EndDays><SEDays>x</SEDays></GridDataTable>")) + "</ZENLEREX>";
+            Assert.True(PreviewPages(sixtyBrackets).Length > 1);
+        }
+
+        private static PreviewPageInfo[] PreviewPages(string data)
+        {
+            using (Window window = new Window(data))
             {
                 PrintDocument document = null;
                 window.Click("PrintViewButton", form => { document = ((PrintPreviewDialog)form).Document; form.Close(); });
@@ -157,7 +168,7 @@ namespace ZENLEREX.Tests
                 document.PrintController = preview;
                 document.Print();
                 Assert.Equal("帐龄分析", document.DocumentName);
-                Assert.Single(preview.GetPreviewPageInfo());
+                return preview.GetPreviewPageInfo();
             }
         }
 

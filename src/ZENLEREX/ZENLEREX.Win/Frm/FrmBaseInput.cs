@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
@@ -100,11 +101,18 @@ namespace ZENLEREX.Win.Frm
             PrintDocument document = new PrintDocument();
             document.DocumentName = Text;
             document.DefaultPageSettings = GetPageSettings(stylesCode);
+            int first = 0; //本页的第一数据行
+            document.BeginPrint += delegate { first = grid.Rows.Fixed; };
             document.PrintPage += delegate(object sender, PrintPageEventArgs e)
             {
-                //以1/100英寸为绘制单位（磅×0.72），文字与表格线同一单位
-                e.Graphics.PageUnit = GraphicsUnit.Point;
-                e.Graphics.ScaleTransform(0.72f, 0.72f);
+                //以1/100英寸为绘制单位；Mono打印时文字总按磅绘制，故打印（非预览）以磅×0.72绘制，文字与表格线同一单位
+                //Mono打印各页共用同一Graphics，页末复原
+                GraphicsState state = e.Graphics.Save();
+                if (!document.PrintController.IsPreview)
+                {
+                    e.Graphics.PageUnit = GraphicsUnit.Point;
+                    e.Graphics.ScaleTransform(0.72f, 0.72f);
+                }
                 float top = e.MarginBounds.Top;
                 using (Font titleFont = new Font(Font.FontFamily, 16, FontStyle.Bold))
                 {
@@ -114,6 +122,14 @@ namespace ZENLEREX.Win.Frm
                 float height = e.Graphics.MeasureString(Text, Font).Height + 6;
                 for (int row = 0; row < grid.Rows.Count; row++, top += height)
                 {
+                    //每页先打列标题，再从本页的第一数据行续打，到下边距换页
+                    if (row == grid.Rows.Fixed) row = first;
+                    if (row > first && top + height > e.MarginBounds.Bottom)
+                    {
+                        first = row;
+                        e.HasMorePages = true;
+                        break;
+                    }
                     float left = e.MarginBounds.Left;
                     for (int col = 0; col < grid.Cols.Count; col++)
                     {
@@ -123,6 +139,7 @@ namespace ZENLEREX.Win.Frm
                         left += grid.Cols[col].Width;
                     }
                 }
+                e.Graphics.Restore(state);
             };
             return document;
         }
