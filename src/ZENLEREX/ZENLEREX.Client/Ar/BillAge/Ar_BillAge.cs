@@ -311,7 +311,6 @@ namespace ZENLEREX.Client.Ar
             { 
                 //行数据更新成功，向切换行中传值
                 //恢复新增行为固定行数
-                string fDescription = string.Empty;
                 gridInputAddRow.Rows.Count = gridInputAddRow.Rows.Fixed;
                 gridInputAddRow.GridDataSource = dsPara;
 
