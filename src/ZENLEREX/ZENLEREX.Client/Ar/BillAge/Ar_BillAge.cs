@@ -179,12 +179,12 @@ namespace ZENLEREX.Client.Ar
         public void QueryOperation()
         {
             //创建客户端参数访问DataSet
-            DataSet quDateSet = new AccessDataSet().CreatInDataSet(ServerQueryOperationObjectCode);
+            DataSet quDataSet = new AccessDataSet().CreatInDataSet(ServerQueryOperationObjectCode);
 
             //创建服务器端返回数据DataSet
             DataSet quDataReturn = new DataSet();
             //调用服务器端函数
-            if (StaticVariable.sZENLEREXWebService.Execute(quDateSet, ref quDataReturn))
+            if (StaticVariable.sZENLEREXWebService.Execute(quDataSet, ref quDataReturn))
             {
                 gridInputAddRow.GridDataSource = quDataReturn.Tables["GridDataTable"];
             }
@@ -266,7 +266,7 @@ namespace ZENLEREX.Client.Ar
         private void SaveButtonOperation()
         {
             //创建客户端参数访问DataSet
-            DataSet PuDateSet = new AccessDataSet().CreatInDataSet(ServerInsertOperationObjectCode);
+            DataSet PuDataSet = new AccessDataSet().CreatInDataSet(ServerInsertOperationObjectCode);
 
             #region 与服务器端进行网格数据交互，注意重载GetGridData函数
             int SelectedRow = gridInputAddRow.Row;
@@ -277,14 +277,14 @@ namespace ZENLEREX.Client.Ar
             //创建第二个客户端参数访问DataSet
             DataTable dsPara = new DataTable();
             if (GetGridData(gridInputAddRow.Row, true, out dsPara))
-            { PuDateSet.Tables.Add(dsPara); }
+            { PuDataSet.Tables.Add(dsPara); }
             else
                 return;
             #endregion
             //创建服务器端返回数据DataSet
             DataSet PuDataReturn = new DataSet();
             //调用服务器端函数
-            if (StaticVariable.sZENLEREXWebService.Execute(PuDateSet, ref PuDataReturn))
+            if (StaticVariable.sZENLEREXWebService.Execute(PuDataSet, ref PuDataReturn))
             {
                 QueryOperation();
                 MessageWindow.Show("保存完毕！", StaticVariable.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
