@@ -275,7 +275,7 @@ namespace ZENLEREX.Client.Ar
             gridInputAddRow.Col = SelectedColmn;
 
             //创建第二个客户端参数访问DataSet
-            DataTable dsPara = new DataTable();
+            DataTable dsPara;
             if (GetGridData(gridInputAddRow.Row, true, out dsPara))
             { PuDataSet.Tables.Add(dsPara); }
             else
@@ -306,7 +306,7 @@ namespace ZENLEREX.Client.Ar
         {
             #region 判断原来行的数据合法性，并取出数据
 
-            DataTable dsPara = new DataTable();
+            DataTable dsPara;
             if (GetGridData(CurrentRow, false, out dsPara))
             { 
                 //行数据更新成功，向切换行中传值
